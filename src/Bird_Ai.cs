@@ -116,7 +116,7 @@ public class  Bird_Ai: MonoBehaviour {
             Quaternion rot = Quaternion.LookRotation(dest - transform.position);
             transform.rotation = Quaternion.Slerp(transform.rotation, rot, Time.deltaTime * dampingLook);
             // Move Mesh
-            collisionFlags = character.Move(dir.normalized * patrolSpeed + new Vector3(0, verticalSpeed, 0) * Time.deltaTime);
+            collisionFlags = character.Move((dir.normalized * patrolSpeed + new Vector3(0, verticalSpeed, 0)) * Time.deltaTime);
         }
     }
 
@@ -124,6 +124,7 @@ public class  Bird_Ai: MonoBehaviour {
     {
         // Update returns early from now on, so patrol never resumes.
         dead = true;
+        GameManager.Animals_KILLED++;
 		animation.Play(deathAnim.name, PlayMode.StopAll);
     }
 

@@ -161,7 +161,7 @@ private bool dead;
 
             //Move
 
-            collisionFlags = character.Move(direction.normalized * patrolSpeed + new Vector3(0, verticalSpeed, 0) * Time.deltaTime);
+            collisionFlags = character.Move((direction.normalized * patrolSpeed + new Vector3(0, verticalSpeed, 0)) * Time.deltaTime);
         }
 
 

@@ -185,13 +185,14 @@ public class Gui1 : MonoBehaviour {
 			Sound_off = GUI.Toggle(Sound_rect, Sound_off, string.Empty, soundOff);
 			if(Sound_off == true)
 			{
+				AudioListener.volume = 1;
 				soundOff.normal.background = sound;
 				PlayerPrefs.SetString("SOUND","true");
 				PlayerPrefs.Save();
 			}
 			else
 			{
-				AudioListener.volume = 1-AudioListener.volume;
+				AudioListener.volume = 0;
 				soundOff.normal.background = Sound_OFF;
 				PlayerPrefs.SetString("SOUND","false");
 				PlayerPrefs.Save();

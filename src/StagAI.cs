@@ -171,7 +171,7 @@ private bool dead;
 
             //Move
 
-            collisionFlags = character.Move(direction.normalized  * patrolSpeed + new Vector3(0, verticalSpeed, 0) * Time.deltaTime);
+            collisionFlags = character.Move((direction.normalized  * patrolSpeed + new Vector3(0, verticalSpeed, 0)) * Time.deltaTime);
         }
 
 
@@ -185,6 +185,7 @@ private bool dead;
          // Setting dead makes Update return early from now on, so the death animation is not
          // overridden.
          dead = true;
+         GameManager.Animals_KILLED++;
         animation.Play(deathAnim.name, PlayMode.StopAll);
      }
 
