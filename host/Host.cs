@@ -86,7 +86,7 @@ public static class Host
     static string Report(int logStart)
     {
         StringBuilder report = new StringBuilder();
-        report.AppendLine("scene " + Engine.Levels[Application.loadedLevel].name + " (" + Application.loadedLevel + "), timeScale " + Time.timeScale + (Engine.Quit ? ", quit" : ""));
+        report.AppendLine("scene " + Engine.Levels[Application.loadedLevel].name + " (" + Application.loadedLevel + "), timeScale " + Time.timeScale + ", volume " + AudioListener.volume + (Engine.Quit ? ", quit" : ""));
         foreach (IGrouping<string, string> line in Engine.Log.Skip(logStart).GroupBy(l => l))
         {
             report.AppendLine("log: " + line.Key + (line.Count() > 1 ? " (x" + line.Count() + ")" : ""));
