@@ -73,39 +73,33 @@ public class TitleTests : HostTest
         Assert.Contains(Engine.Log, line => line.StartsWith("OpenURL https://play.google.com/store/apps/developer"));
     }
 
-    // Opens the hunt type's level list with Levels saved as given, clicks a level and gives the scene
-    // loaded and the kill target.
-    static (int, int) OpenLevel(int levels, string hunt, string level)
+    // Opens the hunt type's level list with Levels saved as 1, then 2, then 3, clicks a level and gives
+    // the scene loaded and the kill target: level 2 with 1 and 2 saved, level 1, level 3 with 2 and 3.
+    static void AssertLevelsOpen(string hunt, params (int, int)[] expected)
     {
-        PlayerPrefs.SetInt("Levels", levels);
-        PlayerPrefs.Save();
-        Host.Launch();
-        Run("click 150 500", hunt, level);
-        return (Application.loadedLevel, GameManager.ENEMIES_TO_BE_KILLED);
+        Run("click 150 500", hunt);
+        Assert.Equal(2, Engine.Drew.Count(d => d.StartsWith("DrawTexture lock")));
+        (int, string)[] picks = { (1, "click 650 370"), (1, "click 420 370"), (2, "click 900 370"), (2, "click 650 370"), (3, "click 900 370") };
+        for (int i = 0; i < picks.Length; i++)
+        {
+            PlayerPrefs.SetInt("Levels", picks[i].Item1);
+            PlayerPrefs.Save();
+            Host.Launch();
+            Run("click 150 500", hunt, picks[i].Item2);
+            Assert.Equal(expected[i], (Application.loadedLevel, GameManager.ENEMIES_TO_BE_KILLED));
+        }
     }
 
     [Fact]
     public void BirdLevelsOpenAsTheSavedLevelsAllow()
     {
-        Run("click 150 500", "click 550 370");
-        Assert.Equal(2, Engine.Drew.Count(d => d.StartsWith("DrawTexture lock")));
-        Assert.Equal((0, 0), OpenLevel(1, "click 550 370", "click 650 370"));
-        Assert.Equal((3, 3), OpenLevel(1, "click 550 370", "click 420 370"));
-        Assert.Equal((0, 3), OpenLevel(2, "click 550 370", "click 900 370"));
-        Assert.Equal((4, 6), OpenLevel(2, "click 550 370", "click 650 370"));
-        Assert.Equal((6, 6), OpenLevel(3, "click 550 370", "click 900 370"));
+        AssertLevelsOpen("click 550 370", (0, 0), (3, 3), (0, 3), (4, 6), (6, 6));
     }
 
     [Fact]
     public void AnimalLevelsOpenAsTheSavedLevelsAllow()
     {
-        Run("click 150 500", "click 800 370");
-        Assert.Equal(2, Engine.Drew.Count(d => d.StartsWith("DrawTexture lock")));
-        Assert.Equal((0, 0), OpenLevel(1, "click 800 370", "click 650 370"));
-        Assert.Equal((1, 6), OpenLevel(1, "click 800 370", "click 420 370"));
-        Assert.Equal((0, 6), OpenLevel(2, "click 800 370", "click 900 370"));
-        Assert.Equal((2, 10), OpenLevel(2, "click 800 370", "click 650 370"));
-        Assert.Equal((5, 10), OpenLevel(3, "click 800 370", "click 900 370"));
+        AssertLevelsOpen("click 800 370", (0, 0), (1, 6), (0, 6), (2, 10), (5, 10));
     }
 
     [Fact]
