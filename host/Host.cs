@@ -28,7 +28,7 @@ public static class Host
         }
     }
 
-    // Builds the Title scene in the order of the build list and runs one frame.
+    // Gives the engine the build list and the ad prefab, builds the Title scene and runs one frame.
     public static string Launch()
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
