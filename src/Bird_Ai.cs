@@ -122,9 +122,11 @@ public class  Bird_Ai: MonoBehaviour {
 
     void ApplyDamageToEnemy(int damage)
     {
+        // A dead bird that is shot again is not counted again.
+        if (dead == false)
+            GameManager.Animals_KILLED++;
         // Update returns early from now on, so patrol never resumes.
         dead = true;
-        GameManager.Animals_KILLED++;
 		animation.Play(deathAnim.name, PlayMode.StopAll);
     }
 

@@ -88,6 +88,10 @@ public class Complete : MonoBehaviour {
         h = Screen.height;
 
         InitializeData();
+
+        // The Next button's setEnemies runs before its load, so the target is set again here for
+        // the level that has now loaded.
+        setEnemies();
     }
 
     // Kill des Ennemies an allen levels
@@ -141,10 +145,15 @@ public class Complete : MonoBehaviour {
         {
             // erstelle Adcard
 
-            GameObject inst = Instantiate(AdmobInterst) as GameObject;
+            if (showAd == true)
+            {
+                showAd = false;
 
-            // The ad object is destroyed 2 seconds after it is created.
-            Destroy(inst, 2);
+                GameObject inst = Instantiate(AdmobInterst) as GameObject;
+
+                // The ad object is destroyed 2 seconds after it is created.
+                Destroy(inst, 2);
+            }
 
             GameManager.LEVEL_CLEARED = true;
 
@@ -274,9 +283,14 @@ public class Complete : MonoBehaviour {
 
         // erstelle Adcard
 
-        GameObject inst = Instantiate(AdmobInterst) as GameObject;
+        if (showAd == true)
+        {
+            showAd = false;
 
-        Destroy(inst, 2);
+            GameObject inst = Instantiate(AdmobInterst) as GameObject;
+
+            Destroy(inst, 2);
+        }
 
         // Time.timeSinceLevelLoad is scaled time, so pausing here also freezes the countdown while
         // the dialog is up.
@@ -327,9 +341,14 @@ public class Complete : MonoBehaviour {
 
         // erstelle Adcard
 
-        GameObject inst = Instantiate(AdmobInterst) as GameObject;
+        if (showAd == true)
+        {
+            showAd = false;
 
-        Destroy(inst, 2);
+            GameObject inst = Instantiate(AdmobInterst) as GameObject;
+
+            Destroy(inst, 2);
+        }
 
         Time.timeScale = 0;
 

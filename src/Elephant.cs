@@ -138,7 +138,7 @@ private bool dead;
         }
 
         // This branch changes speed and pause but never calls Move, so the elephant stands still.
-        if (attack == true)
+        else if (attack == true)
         {
 
             if (attack)

@@ -32,7 +32,7 @@ public class End : MonoBehaviour
     void OnTriggerEnter(Collider col)
     {
 		
-		if (GUItext.collider.active = true)
+		if (GUItext.collider.active == true)
 		
         {
 			

@@ -56,7 +56,7 @@ public class Gui1 : MonoBehaviour {
 	bool showAnimal;
 	public static string Level_Text;
 	public GameObject AdmobInterst;
-	public bool showAd;
+	public bool showAd = true;
 
 	void Awake()
 	{
@@ -177,8 +177,13 @@ public class Gui1 : MonoBehaviour {
 		
 		if (Play == false)
 		{
-			GameObject temp1 = Instantiate(AdmobInterst) as GameObject;
-			Destroy(temp1, 2f);
+			// The flag is cleared so the title shows its ad once, not on every pass.
+			if (showAd == true)
+			{
+				showAd = false;
+				GameObject temp1 = Instantiate(AdmobInterst) as GameObject;
+				Destroy(temp1, 2f);
+			}
 			
 			// The toggle result is written back and saved on every pass it is drawn, so Awake
 			// restores the last state on the next launch.
@@ -299,7 +304,8 @@ public class Gui1 : MonoBehaviour {
 				Application.LoadLevel("5th_Level");
 				Complete.setEnemies();
 				GameManager.ENEMIES_TO_BE_KILLED = 6;
-				GameManager.LEVEL_CLEARED = true;
+				GameManager.LEVEL_CLEARED = false;
+				GameManager.Levelfaild = false;
 				Level_Text = "Shoot Birds to Complete Level";
 			}
 		}
@@ -322,7 +328,8 @@ public class Gui1 : MonoBehaviour {
 				Application.LoadLevel("6th_Level");
 				Complete.setEnemies();
 				GameManager.ENEMIES_TO_BE_KILLED = 6;
-				GameManager.LEVEL_CLEARED = true;
+				GameManager.LEVEL_CLEARED = false;
+				GameManager.Levelfaild = false;
 				Level_Text = "Shoot Birds to Complete Level";
 			}
 		}
@@ -369,6 +376,8 @@ public class Gui1 : MonoBehaviour {
 				load = true; 
 				Time.timeScale = 1;
 				Complete.setEnemies();
+				GameManager.LEVEL_CLEARED = false;
+				GameManager.Levelfaild = false;
 				GameManager.ENEMIES_TO_BE_KILLED = 10;
 				Level_Text = "Shoot Animals to Complete Level";
 				Application.LoadLevel("2nd_Level");

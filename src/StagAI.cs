@@ -182,10 +182,14 @@ private bool dead;
 
      void ApplyDamageToEnemy(int  damage)
      {
+         // A dead stag that is shot again is not counted again.
+         if (dead == false)
+         {
+             GameManager.Animals_KILLED++;
+         }
          // Setting dead makes Update return early from now on, so the death animation is not
          // overridden.
          dead = true;
-         GameManager.Animals_KILLED++;
         animation.Play(deathAnim.name, PlayMode.StopAll);
      }
 

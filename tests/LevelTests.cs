@@ -27,6 +27,7 @@ public class LevelTests : HostTest
         Run("shoot Stag1", "wait 76");
         Assert.True(Drew("DrawTexture Draw1") && GameManager.Levelfaild);
         Assert.Equal(0, Time.timeScale);
+        Assert.Equal(1, Ads());
         Run("click 700 370");
         Assert.Equal(1, Application.loadedLevel);
         Assert.Equal(1, Time.timeScale);
@@ -41,14 +42,16 @@ public class LevelTests : HostTest
     public void ShootingTheTargetClearsTheLevelAndNextSavesProgress()
     {
         OpenFirstLevel("click 800 370");
-        Run("shoot Stag1", "shoot Stag2", "shoot Stag3", "shoot Stag4", "shoot Stag5");
+        Run("wait 2.5", "shoot Stag1", "shoot Stag2", "shoot Stag3", "shoot Stag4", "shoot Stag5");
         Assert.False(Drew("DrawTexture Draw2"));
-        Run("shoot Stag6");
+        Run("shoot Stag6", "wait 1");
         Assert.True(Drew("DrawTexture Draw2") && GameManager.LEVEL_CLEARED);
         Assert.Equal(0, Time.timeScale);
+        Assert.Equal(1, Ads());
         Run("click 790 370");
         Assert.Equal(2, Application.loadedLevel);
         Assert.Equal(2, PlayerPrefs.GetInt("Levels", 1));
+        Assert.Equal(10, GameManager.ENEMIES_TO_BE_KILLED);
         Assert.Equal(1, Time.timeScale);
         Assert.False(Drew("DrawTexture Draw2"));
     }
@@ -68,8 +71,8 @@ public class LevelTests : HostTest
     }
 
     // Each animal stands on its first waypoint; the next ones are 4 units along x, then along z.
-    // With a second's pause at each, it is on its way to the second at 1.5 s, at the third by 5 s,
-    // and back at the second by 8 s.
+    // With a second's pause at each, it is on its way to the second at 1.5 s, standing at the third
+    // at 5 s, and back at the second by 8 s.
     static void AssertPatrols(string animal, string moving, float height)
     {
         Vector3 start = Find(animal).transform.position;
@@ -78,7 +81,10 @@ public class LevelTests : HostTest
         Assert.Equal(moving, Clip(animal));
         Assert.InRange(position.x - start.x, 1, 3);
         Run("wait 3.5");
-        Assert.InRange(Find(animal).transform.position.z - start.z, 3.4f, 4.6f);
+        position = Find(animal).transform.position;
+        Assert.InRange(position.z - start.z, 3.4f, 4.6f);
+        Run("wait 0.1");
+        Assert.Equal(position, Find(animal).transform.position);
         Run("wait 3");
         position = Find(animal).transform.position;
         Assert.InRange(position.z - start.z, -0.1f, 0.6f);
@@ -92,7 +98,7 @@ public class LevelTests : HostTest
         OpenFirstLevel("click 800 370");
         Assert.Equal("idle", Clip("Stag1"));
         AssertPatrols("Stag1", "walk", 0);
-        Run("shoot Stag1");
+        Run("shoot Stag1", "shoot Stag1");
         Vector3 dead = Find("Stag1").transform.position;
         Run("wait 1");
         Assert.Equal("death", Clip("Stag1"));
@@ -110,7 +116,7 @@ public class LevelTests : HostTest
     {
         OpenFirstLevel("click 550 370");
         AssertPatrols("Bird1", "fly", 10);
-        Run("shoot Bird1", "wait 1");
+        Run("shoot Bird1", "shoot Bird1", "wait 1");
         Assert.Equal("death", Clip("Bird1"));
         Assert.Equal(1, GameManager.Animals_KILLED);
     }
@@ -126,7 +132,7 @@ public class LevelTests : HostTest
     public void EndMakesOneAdAndItsTriggerPausesAndTagsTheText()
     {
         OpenFirstLevel("click 800 370");
-        Assert.Single(Engine.Scene, g => g.name == "AdmobInterst(Clone)");
+        Assert.Equal(1, Ads());
         Run("enter End");
         Assert.Equal(0, Time.timeScale);
         Assert.Equal("Goat", Find("Text").tag);

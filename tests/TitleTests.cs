@@ -23,6 +23,12 @@ public abstract class HostTest
         return Engine.Drew.Any(d => d.StartsWith(line));
     }
 
+    // The ad objects in the scene: each stays 2 s of game time, and forever while the game is paused.
+    protected static int Ads()
+    {
+        return Engine.Scene.Count(g => g.name == "AdmobInterst(Clone)");
+    }
+
     protected static void Run(params string[] commands)
     {
         foreach (string command in commands) Host.Run(command);
@@ -68,8 +74,9 @@ public class TitleTests : HostTest
     [Fact]
     public void MorePausesAndOpensTheStore()
     {
-        Run("click 750 500");
+        Run("click 750 500", "wait 1");
         Assert.Equal(0, Time.timeScale);
+        Assert.Equal(1, Ads());
         Assert.Contains(Engine.Log, line => line.StartsWith("OpenURL https://play.google.com/store/apps/developer"));
     }
 
