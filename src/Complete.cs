@@ -149,10 +149,8 @@ public class Complete : MonoBehaviour {
             {
                 showAd = false;
 
-                GameObject inst = Instantiate(AdmobInterst) as GameObject;
-
                 // The ad object is destroyed 2 seconds after it is created.
-                Destroy(inst, 2);
+                Destroy(Instantiate(AdmobInterst), 2);
             }
 
             GameManager.LEVEL_CLEARED = true;
@@ -287,9 +285,7 @@ public class Complete : MonoBehaviour {
         {
             showAd = false;
 
-            GameObject inst = Instantiate(AdmobInterst) as GameObject;
-
-            Destroy(inst, 2);
+            Destroy(Instantiate(AdmobInterst), 2);
         }
 
         // Time.timeSinceLevelLoad is scaled time, so pausing here also freezes the countdown while
@@ -345,9 +341,7 @@ public class Complete : MonoBehaviour {
         {
             showAd = false;
 
-            GameObject inst = Instantiate(AdmobInterst) as GameObject;
-
-            Destroy(inst, 2);
+            Destroy(Instantiate(AdmobInterst), 2);
         }
 
         Time.timeScale = 0;
@@ -414,9 +408,7 @@ public class Complete : MonoBehaviour {
 
         // erstelle Adcard
 
-        GameObject inst = Instantiate(AdmobInterst) as GameObject;
-
-        Destroy(inst, 2);
+        Destroy(Instantiate(AdmobInterst), 2);
 
         // Reloads the current scene by its build index.
         Application.LoadLevel(Application.loadedLevel);

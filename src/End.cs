@@ -23,9 +23,7 @@ public class End : MonoBehaviour
         {
             showAd = false;
 
-            GameObject inst = Instantiate(AdmobInterst) as GameObject;
-
-            Destroy(inst, 2);
+            Destroy(Instantiate(AdmobInterst), 2);
         }
     }
 

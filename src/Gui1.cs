@@ -181,8 +181,7 @@ public class Gui1 : MonoBehaviour {
 			if (showAd == true)
 			{
 				showAd = false;
-				GameObject temp1 = Instantiate(AdmobInterst) as GameObject;
-				Destroy(temp1, 2f);
+				Destroy(Instantiate(AdmobInterst), 2f);
 			}
 			
 			// The toggle result is written back and saved on every pass it is drawn, so Awake
@@ -247,8 +246,7 @@ public class Gui1 : MonoBehaviour {
 			GUI.DrawTexture(new Rect(0, 0, w, h), Main);
 			if (GUI.Button (Back_rect, string.Empty, Back_Button))
 			{
-				GameObject temp1 = Instantiate(AdmobInterst) as GameObject;
-				Destroy(temp1, 2f);
+				Destroy(Instantiate(AdmobInterst), 2f);
 				Application.LoadLevel("Title");
 			}
 			
@@ -279,8 +277,7 @@ public class Gui1 : MonoBehaviour {
 			
 			// Set before the scene load so any remaining passes draw only the loading screen.
 			load = true;
-			GameObject temp1 = Instantiate(AdmobInterst) as GameObject;
-			Destroy(temp1, 2f);
+			Destroy(Instantiate(AdmobInterst), 2f);
 			Time.timeScale = 1;
 			// These are static fields, so the target and flags set here outlive the scene change.
 			Complete.setEnemies();
@@ -298,8 +295,7 @@ public class Gui1 : MonoBehaviour {
 			if (GUI.Button (scnd_rect, string.Empty, scnd_Button))
 			{
 				load = true;
-				GameObject temp1 = Instantiate(AdmobInterst) as GameObject;
-				Destroy(temp1, 2f);
+				Destroy(Instantiate(AdmobInterst), 2f);
 				Time.timeScale = 1;
 				Application.LoadLevel("5th_Level");
 				Complete.setEnemies();
@@ -322,8 +318,7 @@ public class Gui1 : MonoBehaviour {
 			if (GUI.Button (third_rect, string.Empty, third_Button))
 			{
 				load = true;
-				GameObject temp1 = Instantiate(AdmobInterst) as GameObject;
-				Destroy(temp1, 2f);
+				Destroy(Instantiate(AdmobInterst), 2f);
 				Time.timeScale = 1;
 				Application.LoadLevel("6th_Level");
 				Complete.setEnemies();
@@ -354,8 +349,7 @@ public class Gui1 : MonoBehaviour {
 		if (GUI.Button (ist_rect, string.Empty, ist_Button))
 		{
 			print("working ist");
-			GameObject temp1 = Instantiate(AdmobInterst) as GameObject;
-			Destroy(temp1, 2f);
+			Destroy(Instantiate(AdmobInterst), 2f);
 			load = true;
 			Time.timeScale = 1;
 			Complete.setEnemies();
@@ -371,8 +365,7 @@ public class Gui1 : MonoBehaviour {
 			if (GUI.Button (scnd_rect, string.Empty, scnd_Button))
 			{
 				print("working Animals");
-				GameObject temp1 = Instantiate(AdmobInterst) as GameObject;
-				Destroy(temp1, 2f);
+				Destroy(Instantiate(AdmobInterst), 2f);
 				load = true; 
 				Time.timeScale = 1;
 				Complete.setEnemies();
@@ -393,8 +386,7 @@ public class Gui1 : MonoBehaviour {
 			if (GUI.Button (third_rect, string.Empty, third_Button))
 			{
 				print("working Animals");
-				GameObject temp1 = Instantiate(AdmobInterst) as GameObject;
-				Destroy(temp1, 2f);
+				Destroy(Instantiate(AdmobInterst), 2f);
 				load = true;
 				Time.timeScale = 1;
 				Complete.setEnemies();
@@ -418,8 +410,7 @@ public class Gui1 : MonoBehaviour {
 		
 		if (GUI.Button (Back_rect, string.Empty, Back_Button))
 		{
-			GameObject temp1 = Instantiate(AdmobInterst) as GameObject;
-			Destroy(temp1, 2f);
+			Destroy(Instantiate(AdmobInterst), 2f);
 			// With showHelp cleared, the next pass falls through to the title screen.
 			showHelp = false;
 		}
