@@ -307,9 +307,7 @@ public class Gui1 : MonoBehaviour {
 		}
 		else
 		{
-			// Same rectangle as scnd_rect. Keep both in step or the lock will not cover the button
-			// position.
-			GUI.DrawTexture(new Rect(0.45f*w, 0.39f*h, 0.16f*w, 0.25f*h), lockk);
+			GUI.DrawTexture(scnd_rect, lockk);
 		}
 		
 		
@@ -330,8 +328,7 @@ public class Gui1 : MonoBehaviour {
 		}
 		else
 		{
-			// Same rectangle as third_rect.
-			GUI.DrawTexture(new Rect(0.65f*w, 0.39f*h, 0.16f*w, 0.25f*h), lockk);
+			GUI.DrawTexture(third_rect, lockk);
 		}
 		
 	}
@@ -378,7 +375,7 @@ public class Gui1 : MonoBehaviour {
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect(0.45f*w, 0.39f*h, 0.16f*w, 0.25f*h), lockk);
+			GUI.DrawTexture(scnd_rect, lockk);
 		}
 		
 		if (currentLevel > 2)
@@ -399,7 +396,7 @@ public class Gui1 : MonoBehaviour {
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect(0.65f*w, 0.39f*h, 0.16f*w, 0.25f*h), lockk);
+			GUI.DrawTexture(third_rect, lockk);
 		}
 	}
 	
