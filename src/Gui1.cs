@@ -25,7 +25,7 @@ public class Gui1 : MonoBehaviour {
 	public GUIStyle Back_Button;
 	public Rect Back_rect;
 	public Rect Sound_rect;
-	public static bool Sound_off;
+	public static bool Sound_on;
 	public Texture2D sound;
 	public Texture2D Sound_OFF;
 	
@@ -65,14 +65,14 @@ public class Gui1 : MonoBehaviour {
 		currentLevel = PlayerPrefs.GetInt("Levels", 1);
 		PlayerPrefs.Save();
 		
-		// Sound_off takes the saved "SOUND" string. It is true when that string is "true" or when
+		// Sound_on takes the saved "SOUND" string. It is true when that string is "true" or when
 		// nothing has been saved yet.
 		if( PlayerPrefs.GetString("SOUND", "true") == "true"  )
 		{
-			Sound_off = true;
+			Sound_on = true;
 		}
 		else{
-			Sound_off = false;
+			Sound_on = false;
 		}
 		
 	}
@@ -186,8 +186,8 @@ public class Gui1 : MonoBehaviour {
 			
 			// The toggle result is written back and saved on every pass it is drawn, so Awake
 			// restores the last state on the next launch.
-			Sound_off = GUI.Toggle(Sound_rect, Sound_off, string.Empty, soundOff);
-			if(Sound_off == true)
+			Sound_on = GUI.Toggle(Sound_rect, Sound_on, string.Empty, soundOff);
+			if(Sound_on == true)
 			{
 				AudioListener.volume = 1;
 				soundOff.normal.background = sound;
